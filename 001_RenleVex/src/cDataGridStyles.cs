@@ -123,9 +123,9 @@ namespace RenleVex
 			}
 			try
 			{
-				// Setting DataSource and then binding to Tables[0] with an empty member binds the
-				// table directly, matching the "events" table style.
-				grdX.DataSource = ds;
+				// Binding to Tables[0] with an empty member binds the table directly, matching the
+				// "events" table style. Setting DataSource to the DataSet first left a reloaded
+				// grid blank on Mono.
 				grdX.SetDataBinding ( ds.Tables[0], "" );			}
 			catch( Exception e)
 			{
