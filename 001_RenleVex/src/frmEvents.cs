@@ -263,6 +263,8 @@ namespace RenleVex
 			this.chkReoccurring.Size = new System.Drawing.Size(108, 16);
 			this.chkReoccurring.TabIndex = 5;
 			this.chkReoccurring.Text = "Reoccurring";
+			this.chkReoccurring.CheckedChanged += new System.EventHandler(this.chk1_CheckedChanged);
+			this.chkReoccurring.Enter += new System.EventHandler(this.chk1_Enter);
 			// 
 			// dtpTime
 			// 
