@@ -1,5 +1,8 @@
 using System;
+using System.Data;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using Xunit;
 
@@ -22,6 +25,9 @@ namespace RenleVex.Tests
 			frmMain.gAccessConnect = "";
 			Execute(schema);
 			cHashTables.htDates.Clear();
+			cLocalXP settings = new cLocalXP();
+			settings.WriteRegistryInfo(frmMain.CS_APP_NAME, "TimerOn", "0");
+			settings.WriteRegistryInfo(frmMain.CS_APP_NAME, "EventsAtStart", "0");
 			return folder;
 		}
 
@@ -33,6 +39,15 @@ namespace RenleVex.Tests
 				using (SqliteCommand cmd = new SqliteCommand(sql, conn))
 					return cmd.ExecuteScalar();
 			}
+		}
+
+		/// <summary>
+		/// The names in the main window's events grid, in its order.
+		/// </summary>
+		internal static string[] GridNames(Form main)
+		{
+			DataTable events = (DataTable)Ui.Find<DataGrid>(main, "grdX").DataSource;
+			return events.Rows.Cast<DataRow>().Select(r => r["Bdays_Name"].ToString()).ToArray();
 		}
 
 		/// <summary>
