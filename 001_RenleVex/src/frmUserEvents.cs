@@ -246,7 +246,6 @@ namespace RenleVex
 			// 
 			// btn1
 			// 
-			this.btn1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.btn1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.btn1.Location = new System.Drawing.Point(128, 53);
 			this.btn1.Name = "btn1";
