@@ -196,12 +196,12 @@ namespace RenleVex
                 if (nPageWidth >= e.MarginBounds.Width)
                 {
                     // find the last space in sPage
-                    for (int j = i-1;j < i; j--)
+                    try
                     {
-                        sLetter = sPage.Substring(j,1);
-                        if (sLetter == " " || sLetter == ",")
+                        for (int j = i-1;j < i; j--)
                         {
-                            try
+                            sLetter = sPage.Substring(j,1);
+                            if (sLetter == " " || sLetter == ",")
                             {
                                 // After a space the cut moves one past it, so the space stays on
                                 // the line taken off; a comma is left to start the next line.
@@ -219,17 +219,19 @@ namespace RenleVex
                                     arrPage.Add(mStatement);
                                     return arrPage;
                                 }
-                            }
-                            catch
-                            {
-                                // Running out of characters walking back (no space or comma) lands
-                                // here, and the rest goes out as one line.
-                                arrPage.Add(mStatement);
-                                return arrPage;
-                            }
 
-                            break;
+                                // The next line is measured from the start of what is left.
+                                i = 0;
+                                break;
+                            }
                         }
+                    }
+                    catch
+                    {
+                        // Running out of characters walking back (no space or comma) lands
+                        // here, and the rest goes out as one line.
+                        arrPage.Add(mStatement);
+                        return arrPage;
                     }
 
                 }

@@ -1150,6 +1150,7 @@ namespace RenleVex
 			// The preview opens only when the print dialog returns OK.
 			if(printDialog1.ShowDialog()==DialogResult.OK)
 			{
+				oPageSettings = clsPrint.PrinterSettings.DefaultPageSettings ;
 				clsPrint.DefaultPageSettings = oPageSettings ;
 				ppDialog.Document = clsPrint;
 				ppDialog.ShowDialog();
@@ -1172,6 +1173,7 @@ namespace RenleVex
 			clsPrint.mStatement = this.txtNotes.Text.ToString();
 
 			printDialog1.Document = clsPrint;
+			oPageSettings = clsPrint.PrinterSettings.DefaultPageSettings ;
 			clsPrint.DefaultPageSettings = oPageSettings ;
 			ppDialog.Document = clsPrint ;
 			// Errors raised by the preview are shown as a message instead of propagating.

@@ -12,9 +12,10 @@ namespace RenleVex.Tests
 	internal static class Ui
 	{
 		/// <summary>
-		/// Runs act once on the first visible form whose type is named typeName.
+		/// Runs act once on the first visible form whose type is named typeName; disposing the
+		/// timer returned stops the wait.
 		/// </summary>
-		internal static void WhenOpen(string typeName, Action<Form> act)
+		internal static Timer WhenOpen(string typeName, Action<Form> act)
 		{
 			Timer timer = new Timer();
 			timer.Interval = 20;
@@ -29,6 +30,7 @@ namespace RenleVex.Tests
 					}
 			};
 			timer.Start();
+			return timer;
 		}
 
 		/// <summary>
