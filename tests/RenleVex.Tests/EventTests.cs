@@ -139,7 +139,7 @@ namespace RenleVex.Tests
 				Assert.Equal(0L, TestDatabase.Execute("SELECT COUNT(*) FROM Bdays"));
 				Assert.False(cHashTables.htDates.ContainsKey(id));
 				Assert.Empty(TestDatabase.GridNames(main));
-				Assert.Equal(0, Ui.Find<TreeView>(main, "tvwX").Nodes[4].Nodes.Count);
+				Assert.Empty(Ui.Find<TreeView>(main, "tvwX").Nodes[4].Nodes);
 			}
 		}
 

@@ -16,11 +16,16 @@ namespace RenleVex.Tests
 	/// </summary>
 	internal static class TestDatabase
 	{
+		private static string mLastFolder;
+
 		internal static string Make()
 		{
+			if (mLastFolder != null)
+				Directory.Delete(mLastFolder, true);
 			string schema = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Organizer.sql"));
 			string folder = Path.Combine(Path.GetTempPath(), "RenleVexTest" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
+			mLastFolder = folder;
 			Directory.SetCurrentDirectory(folder);
 			frmMain.gAccessConnect = "";
 			Execute(schema);

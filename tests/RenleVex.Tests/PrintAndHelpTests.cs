@@ -2,13 +2,14 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
 namespace RenleVex.Tests
 {
-	public class PrintTests
+	public class PrintAndHelpTests
 	{
 		private const string Notes = "Meet at the old mill at noon, bring the cake, the candles and the presents, "
 			+ "and call Anna first because she knows the way better than anybody else in the family.";
@@ -55,6 +56,30 @@ namespace RenleVex.Tests
 			Assert.Equal("Birthdays", printed.mEvent);
 			Assert.Equal(Notes, printed.mNotes);
 			Assert.NotEqual(Notes, printed.mStatement);
+		}
+
+		[Fact]
+		public void HelpContents_OpensTheHelpFileInTheViewer()
+		{
+			string folder = TestDatabase.Make();
+			string opened = Path.Combine(folder, "opened.txt");
+			string viewer = Path.Combine(folder, "viewer");
+			File.WriteAllText(viewer, "#!/bin/sh\necho \"$@\" > " + opened + "\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
+			string before = Environment.GetEnvironmentVariable("MONO_HELP_VIEWER");
+			Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+			try
+			{
+				using (frmEvents events = new frmEvents())
+					Ui.Menu(events, 2, 0);
+				for (int wait = 0; wait < 100 && !File.Exists(opened); wait++)
+					System.Threading.Thread.Sleep(50);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", before);
+			}
+			Assert.Equal(frmMain.CS_HELP_FILES, File.ReadAllText(opened).Trim());
 		}
 
 		private static ArrayList ParseStatement(string statement, Graphics graphics, Rectangle margins)
