@@ -350,25 +350,24 @@ namespace RenleVex
 		}
 
 		/// <summary>
-		/// The id of the event in the grid's current row, read from the hidden Id column; 0 when
-		/// the grid has no rows.
+		/// Opens the event in the grid's current row, read from the hidden Id column; nothing
+		/// when the grid has no rows.
 		/// </summary>
-		private int GetCurrentEventId()
+		private void ShowCurrentEvent()
 		{
-			if(this.BindingContext[grdX.DataSource, grdX.DataMember].Count == 0)return 0;
-			return System.Convert.ToInt32(grdX[grdX.CurrentRowIndex, 0]);
+			if(this.BindingContext[grdX.DataSource, grdX.DataMember].Count == 0)return;
+			int bdaysId = System.Convert.ToInt32(grdX[grdX.CurrentRowIndex, 0]);
+			if(bdaysId > 0)ShowEvents(bdaysId);
 		}
 
 		private void grdX_DoubleClick(object sender, System.EventArgs e)
 		{
-			int bdaysId = GetCurrentEventId();
-			if(bdaysId > 0)ShowEvents(bdaysId);
+			ShowCurrentEvent();
 		}
 
 		private void mnuEditEvent_Click(object sender, System.EventArgs e)
 		{
-			int bdaysId = GetCurrentEventId();
-			if(bdaysId > 0)ShowEvents(bdaysId);
+			ShowCurrentEvent();
 		}
 
 		private void mnuNew_Click(object sender, System.EventArgs e)
@@ -418,8 +417,9 @@ namespace RenleVex
 					clsHashTables.SaveDaysTil(keyId);
 				}
 			}
-			string strNow = System.DateTime.Now.ToShortDateString() + " " + System.DateTime.Now.ToShortTimeString();
-			if(mTimerOn == true && System.DateTime.Now.ToShortTimeString() == mAlarmTime && strNow != mLastAlarm)
+			System.DateTime now = System.DateTime.Now;
+			string strNow = now.ToShortDateString() + " " + now.ToShortTimeString();
+			if(mTimerOn == true && now.ToShortTimeString() == mAlarmTime && strNow != mLastAlarm)
 			{
 				mLastAlarm = strNow;
 				cEvents clsEvents = new cEvents();
