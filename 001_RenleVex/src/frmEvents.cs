@@ -598,6 +598,7 @@ namespace RenleVex
 			// 
 			this.mnuRefresh.Index = 0;
 			this.mnuRefresh.Text = "Refresh";
+			this.mnuRefresh.Click += new System.EventHandler(this.mnuRefresh_Click);
 			// 
 			// menuItem13
 			// 
@@ -1021,6 +1022,7 @@ namespace RenleVex
 				}
 				if(HitYes == DialogResult.No)
 				{
+					blnDataChanged = false ;
 					this.Close() ;
 				}
 				if(HitYes == DialogResult.Cancel)
@@ -1083,6 +1085,11 @@ namespace RenleVex
 		private void mnuClose_Click(object sender, System.EventArgs e)
 		{
 			CloseForm();
+		}
+
+		private void mnuRefresh_Click(object sender, System.EventArgs e)
+		{
+			SetData(bDaysDateId);
 		}
 
 		/// <summary>

@@ -75,8 +75,14 @@ namespace RenleVex.Tests
 			Assert.Equal("", name.Text);
 
 			Ui.Find<CheckBox>(events, "chkReoccurring").Checked = false;
-			said = Ui.Answer(DialogResult.No);
+			said = Ui.Answer(DialogResult.Cancel);
 			events.Close();
+			Assert.Single(said);
+			Assert.False(events.IsDisposed);
+
+			said = new System.Collections.Generic.List<string>();
+			using (Ui.AnswerEach(DialogResult.No, said))
+				Ui.Menu(events, 0, 8);
 			Assert.Single(said);
 			Assert.True(events.IsDisposed);
 			Assert.Equal(0L, TestDatabase.Execute("SELECT COUNT(*) FROM Bdays"));
@@ -104,7 +110,7 @@ namespace RenleVex.Tests
 					name.Text = "Gina Lee";
 					Ui.ToolBarClick(events, 1);
 					name.Text = "Not saved";
-					Ui.ToolBarClick(events, 4);
+					Ui.Menu(events, 1, 0);
 					Assert.Equal("Gina Lee", name.Text);
 					Ui.Menu(events, 0, 8);
 				});

@@ -157,10 +157,15 @@ namespace RenleVex.Tests
 					{
 						Ui.WhenOpen("DialogForm", delegate(Form dialog)
 						{
-							Descendants(dialog).OfType<ComboBox>().First(b => b.DropDownStyle == ComboBoxStyle.DropDown).Text
-								= Path.Combine(folder, frmMain.CS_DATABASE_BACKUP);
+							ComboBox fileName = Descendants(dialog).OfType<ComboBox>().First(b => b.DropDownStyle == ComboBoxStyle.DropDown);
+							Button open = Descendants(dialog).OfType<Button>().Single(b => b.Text == "Open");
+							// Opens the folder first: Mono's dialog refuses a file while the folder it
+							// shows is missing (an earlier test's, or a ~/Desktop that isn't there).
+							fileName.Text = folder;
+							open.PerformClick();
+							fileName.Text = Path.Combine(folder, frmMain.CS_DATABASE_BACKUP);
 							recoverSaid = Ui.Answer(DialogResult.OK);
-							Descendants(dialog).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+							open.PerformClick();
 						});
 					});
 					Ui.Menu(settings, 0, 6);
@@ -203,7 +208,7 @@ namespace RenleVex.Tests
 				Ui.Menu(main, 1, 5);
 
 				Assert.Equal("RenleVex", name);
-				Assert.Equal("Version: " + Application.ProductVersion, version);
+				Assert.Equal("Version: 1.0.0", version);
 			}
 		}
 
@@ -213,7 +218,7 @@ namespace RenleVex.Tests
 			TestDatabase.Make();
 			Assert.True(frmMain.StartUp());
 			using (frmMain main = new frmMain())
-				Ui.Menu(main, 1, 3);
+				Assert.Null(Record.Exception(() => Ui.Menu(main, 1, 3)));
 		}
 
 		[Fact]

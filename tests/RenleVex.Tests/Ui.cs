@@ -49,6 +49,29 @@ namespace RenleVex.Tests
 			return texts;
 		}
 
+		/// <summary>
+		/// Answers every message box that opens until the timer returned is disposed, adding
+		/// each text to texts.
+		/// </summary>
+		internal static Timer AnswerEach(DialogResult answer, List<string> texts)
+		{
+			List<Form> answered = new List<Form>();
+			Timer timer = new Timer();
+			timer.Interval = 20;
+			timer.Tick += delegate
+			{
+				foreach (Form box in OpenForms("MessageBoxForm"))
+					if (box.Visible && !answered.Contains(box))
+					{
+						answered.Add(box);
+						texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+						box.DialogResult = answer;
+					}
+			};
+			timer.Start();
+			return timer;
+		}
+
 		internal static T Find<T>(Control form, string name) where T : Control
 		{
 			return (T)form.Controls.Find(name, true)[0];
