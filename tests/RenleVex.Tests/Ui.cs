@@ -41,12 +41,17 @@ namespace RenleVex.Tests
 			List<string> texts = new List<string>();
 			WhenOpen("MessageBoxForm", delegate(Form box)
 			{
-				texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+				texts.Add(BoxText(box));
 				if (next != null)
 					next();
 				box.DialogResult = answer;
 			});
 			return texts;
+		}
+
+		private static string BoxText(Form box)
+		{
+			return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
 		}
 
 		/// <summary>
@@ -64,7 +69,7 @@ namespace RenleVex.Tests
 					if (box.Visible && !answered.Contains(box))
 					{
 						answered.Add(box);
-						texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+						texts.Add(BoxText(box));
 						box.DialogResult = answer;
 					}
 			};
