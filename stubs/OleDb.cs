@@ -1,7 +1,7 @@
 // Stand-in for the Jet OLE DB provider (Microsoft.Jet.OLEDB.4.0), which can't be had here.
 // It holds only the System.Data.OleDb members that RenleVex calls and hands them on to SQLite
 // through Mono.Data.Sqlite, turning the Jet SQL the program sends into SQLite's: #date# literals
-// (written with the current culture), DELETE * FROM, and positional ? parameters.
+// (read month first, as Jet reads them), DELETE * FROM, and positional ? parameters.
 using System.Collections;
 using System.Globalization;
 using System.IO;
@@ -103,7 +103,7 @@ namespace System.Data.OleDb
 			{
 				if (!m.Groups[1].Success)
 					return m.Value;
-				DateTime date = DateTime.Parse(m.Groups[1].Value, CultureInfo.CurrentCulture);
+				DateTime date = DateTime.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture);
 				return "'" + ToSqliteValue(date) + "'";
 			});
 		}

@@ -56,7 +56,7 @@ namespace RenleVex
     // Purpose   : This method is called from the
     //             refreshDaysTil. 
     //             It saves the field Bdays_DaysTil of
-    //             every entry to the database.
+    //             every entry not on display to the database.
     internal void SaveDaysTil ()
     {
       // Enumerate over the entire Hashtable and save it;
@@ -71,6 +71,9 @@ namespace RenleVex
         // loop would make MoveNext throw.
         Object o =  htDates[ keyId ];
         cDateData dObj = (cDateData) o ;
+        // An entry on display is not saved, as in the refresher.
+        if ( dObj.Bdays_IsDisplayed != 0 )
+          continue;
         daysTil = Convert.ToInt32 ( dObj.Bdays_DaysTil );
 
 
@@ -129,10 +132,11 @@ namespace RenleVex
       // Rebuilt from date parts so the time of day is dropped and the difference is whole days.
       DateTime today = new DateTime ( todaysYear, todaysMonth, todaysDay );
       DateTime ValueDate = new DateTime ( todaysYear, month, day);
-      // A date later this year stays; a past one moves to next year, and today gives 0. Example:
-      // on 10 December, 5 January becomes next 5 January, 26 days away.
+      // A date later this year stays; a past one moves to next year (29 February again where that
+      // year has one), and today gives 0. Example: on 10 December, 5 January becomes next
+      // 5 January, 26 days away.
       if ( today > ValueDate ) 
-        ValueDate = ValueDate.AddYears(1);
+        ValueDate = dObj.Bdays_Date.Date.AddYears( todaysYear + 1 - dObj.Bdays_Date.Year );
       TimeSpan numDays = ValueDate.Subtract(today);
       daysTil = Convert.ToInt32 ( numDays.TotalDays );
       dObj.Bdays_DaysTil = daysTil;
@@ -183,7 +187,7 @@ namespace RenleVex
         DateTime today = new DateTime ( todaysYear, todaysMonth, todaysDay );
         DateTime ValueDate = new DateTime ( todaysYear, month, day);
         if ( today > ValueDate ) 
-          ValueDate = ValueDate.AddYears(1);
+          ValueDate = dObj.Bdays_Date.Date.AddYears( todaysYear + 1 - dObj.Bdays_Date.Year );
         TimeSpan numDays = ValueDate.Subtract(today);
         daysTil = Convert.ToInt32 ( numDays.TotalDays );
         dObj.Bdays_DaysTil = daysTil;

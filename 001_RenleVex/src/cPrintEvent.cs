@@ -130,6 +130,8 @@ namespace RenleVex
 
                 x = e.MarginBounds.Left;
                 y += (int)PrintFont.GetHeight(e.Graphics);
+                fontTitle.Dispose();
+                normalFont.Dispose();
             }
 
             // Statement

@@ -21,6 +21,8 @@ namespace RenleVex
 		const string CS_NO_SAVE = "Unable to save the data";
 		const string CS_DATA_DELETED = "Data successfully deleted";
 		const string CS_NO_DELETE = "Unable to delete data";
+		// Jet reads a #date# literal month first, whatever the machine's culture.
+		const string CS_JET_DATE = "MM/dd/yyyy HH:mm:ss";
 		/// <summary>
 		/// Id of the loaded Bdays record. Zero or -1 means a new, unsaved event.
 		/// </summary>
@@ -854,8 +856,8 @@ namespace RenleVex
 								+ "VALUES ( " 
 								+ intEventId +  ",'"
 								+ this.HochKomma(txtName.Text) +  "',#"
-								+ System.Convert.ToDateTime(dtpDate.Value.Date) +    "#,#"
-								+ System.Convert.ToDateTime(dtpTime.Value) +    "#,'"
+								+ dtpDate.Value.Date.ToString(CS_JET_DATE, System.Globalization.CultureInfo.InvariantCulture) +    "#,#"
+								+ dtpTime.Value.ToString(CS_JET_DATE, System.Globalization.CultureInfo.InvariantCulture) +    "#,'"
 								+ this.HochKomma(txtNotes.Text) + "'," 
 								+ upDown1.Value + ","
 								+ 0 +  ","
@@ -884,6 +886,13 @@ namespace RenleVex
 						
 					}
 				}
+				else
+				{
+					statBarPanel1.Text = CS_NO_SAVE;
+					// As on a failed update, closing or starting a new entry still asks to save.
+					blnDataChanged = true;
+					return false;
+				}
 			}
 
 				// UPDATE RECORD
@@ -891,8 +900,8 @@ namespace RenleVex
 			{	
 				string strUpdate = "UPDATE Bdays "
 					+   " SET Bdays_Name = '"  +  this.HochKomma(txtName.Text) +  "', "
-					+   " Bdays_Date = #" +  System.Convert.ToDateTime(dtpDate.Value.Date) +  "#, "
-					+   " Bdays_Time = #"  +  System.Convert.ToDateTime(dtpTime.Value) +  "#, "
+					+   " Bdays_Date = #" +  dtpDate.Value.Date.ToString(CS_JET_DATE, System.Globalization.CultureInfo.InvariantCulture) +  "#, "
+					+   " Bdays_Time = #"  +  dtpTime.Value.ToString(CS_JET_DATE, System.Globalization.CultureInfo.InvariantCulture) +  "#, "
 					+   " Bdays_Notes = '"  +  this.HochKomma(txtNotes.Text) +  "', "
 					+   " Bdays_AlertDAys = "  +  upDown1.Value +  ", "
 					+   " Bdays_DaysTil = " + 0 + " ,"

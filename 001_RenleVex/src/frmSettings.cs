@@ -590,6 +590,7 @@ namespace RenleVex
 		{
 			frmUserEvents f = new frmUserEvents();
 			f.ShowDialog();
+			f.Dispose();
 		}
 
 		//=================================
@@ -647,6 +648,7 @@ namespace RenleVex
 				catch(Exception)
 				{
 					myMess.NoDatabaseBackup();
+					return;
 				}
 
 				
@@ -654,6 +656,7 @@ namespace RenleVex
 			else
 			{
 				myMess.NoDatabaseBackup();
+				return;
 			}
 
 			FileInfo theFile2 = new FileInfo(myDestBak);
@@ -716,6 +719,7 @@ namespace RenleVex
 				catch(Exception)
 				{
 					myMess.NoDatabaseRecovery();
+					return;
 				}
 
 				
@@ -723,6 +727,7 @@ namespace RenleVex
 			else
 			{
 				myMess.NoDatabaseRecovery();
+				return;
 			}
 
 			//Do we need to inform that it was successful?
@@ -768,6 +773,7 @@ namespace RenleVex
 		{
 			frmUserEvents f = new frmUserEvents();
 			f.ShowDialog();
+			f.Dispose();
 		}
 
 		//================================

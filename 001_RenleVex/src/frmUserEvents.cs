@@ -471,6 +471,8 @@ namespace RenleVex
 				return ;
 			else 
 				txtUserEvent.Text = strUserEvent;
+			// Showing the event is no change of it.
+			blnDataChanged = false ;
 			statBarPanel1.Text = CS_EDIT ;
 			// Single quotes are doubled inside the SQL literal. For example, O'Neil becomes
 			// O''Neil.
@@ -500,6 +502,7 @@ namespace RenleVex
 				case 4:
 					FillUserEvents();
 					txtUserEvent.Text = CS_EMPTY;
+					mUserEventId = -1 ;
 					blnDataChanged = false ;
 					break;
 				case 7:
@@ -513,8 +516,8 @@ namespace RenleVex
 			{
 				cMessages objMsg = new cMessages();
 				DialogResult diaResult = objMsg.SaveDataChanges();
-				// No closes without saving, and Cancel leaves the form open. Yes falls through to
-				// DataSave.
+				// No closes without saving, and Cancel leaves the form open. Yes saves, and closes
+				// once the save succeeded.
 				if (diaResult == DialogResult.No)
 				{
 					this.Close();
@@ -522,7 +525,8 @@ namespace RenleVex
 				}
 				if (diaResult == DialogResult.Cancel)
 					return ;
-				DataSave();
+				if (DataSave() == true)
+					this.Close();
 			}
 			else
 			{
@@ -614,10 +618,11 @@ namespace RenleVex
 				objMsg.DeleteDeniedIntegrityViolation(strEvent , intIntegrityCount);
 				return ;
 			}
-			// A name that matches no row reports failure rather than running a DELETE that affects
-			// nothing.
+			// A name that matches no user event reports failure rather than running a DELETE that
+			// affects nothing; the system events are read-only.
 			string strSQL = "SELECT COUNT(*) FROM Events " +
-				" WHERE Events_EventName = '" + strEvent.Replace("'", "''") + "'";
+				" WHERE Events_EventName = '" + strEvent.Replace("'", "''") + "'" +
+				" AND Events_PSDefault = 0";
 			objCs.prpSQL = strSQL;
 			int intCount = objCs.prpRecordCount;
 			if (intCount <= 0)
@@ -628,11 +633,13 @@ namespace RenleVex
 			else
 			{
 				string strDelete = "DELETE FROM Events" +
-					" WHERE Events_EventName = '" + strEvent.Replace("'", "''") + "'";
+					" WHERE Events_EventName = '" + strEvent.Replace("'", "''") + "'" +
+					" AND Events_PSDefault = 0";
 				objCs.prpExecuteSQL = strDelete;
 				if (objCs.prpSqlOK == true)
 				{
 					txtUserEvent.Text = CS_EMPTY ;
+					mUserEventId = -1 ;
 					FillUserEvents();
 					statBarPanel1.Text = CS_DATA_DELETED ;
 				}
@@ -671,6 +678,7 @@ namespace RenleVex
 		{
 			FillUserEvents();
 			txtUserEvent.Text = CS_EMPTY;
+			mUserEventId = -1 ;
 			blnDataChanged = false ;
 		}
 

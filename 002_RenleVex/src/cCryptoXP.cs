@@ -29,8 +29,13 @@ namespace RenleVex {
         }
 
         private void inCrypt(String newValue) {
-            String strPassword = "CHANGEME";
+            // The password is a setting of its own; without one nothing is encrypted.
+            String strPassword = new cLocalXP().GetRegistryInfo(frmMain.CS_APP_NAME, "CryptPassword");
+            FileStream fsEncrypt = null;
+            FileStream fsIn = null;
             try {
+                if (strPassword == null || strPassword == "")
+                    throw new CryptographicException("No encryption password is set.");
                 int L;
                 int I;
                 if (strPassword.Length > 8)
@@ -46,19 +51,21 @@ namespace RenleVex {
                 UnicodeEncoding ue = new UnicodeEncoding();
                 byte[] key = ue.GetBytes(strPassword);
                 //Open the new, empty file that will hold the encrypted text
-                FileStream fsEncrypt = new FileStream("NewText.cry", FileMode.Create);
+                fsEncrypt = new FileStream("NewText.cry", FileMode.Create);
 
                 String foo = "Got it";
                 //Declare an instance of the cryptoclass
                 RijndaelManaged RMCrypto = new RijndaelManaged();
+                //A new random IV for each file, written ahead of the encrypted text
+                fsEncrypt.Write(RMCrypto.IV, 0, RMCrypto.IV.Length);
                 //Use the cryptostream to encrypt the file as it's being written out
                 CryptoStream csEncrypt =
                     new CryptoStream(fsEncrypt,
-                    RMCrypto.CreateEncryptor(key, key),
+                    RMCrypto.CreateEncryptor(key, RMCrypto.IV),
                     CryptoStreamMode.Write);
               
          
-                FileStream fsIn = new FileStream(System.IO.Directory.GetCurrentDirectory() + "\\testfile.txt", FileMode.Open);
+                fsIn = new FileStream(System.IO.Directory.GetCurrentDirectory() + "\\testfile.txt", FileMode.Open);
                 int data;
 
                 while ((data = fsIn.ReadByte()) != -1) {
@@ -77,6 +84,9 @@ namespace RenleVex {
 
             } catch {
                 Console.WriteLine("Encryption faild!");
+                if (fsIn != null) fsIn.Close();
+                if (fsEncrypt != null) fsEncrypt.Close();
+                throw;
             }
         }
         public void Decrypt(String cryptOut) {

@@ -16,6 +16,9 @@ namespace RenleVex {
                 RegistryKey create = me.CreateSubKey("ZenneNia");
                 RegistryKey ourAppKey = create.CreateSubKey(appName);
                 ourAppKey.SetValue(subKey, keyValue);
+                ourAppKey.Close();
+                create.Close();
+                me.Close();
 
 
             } catch (Exception ee) {
@@ -33,6 +36,9 @@ namespace RenleVex {
 
 
                 regKeyValue = (String)appKey.GetValue(subKey);
+                appKey.Close();
+                pinderKey.Close();
+                softKey.Close();
 
 
             } catch (Exception ee) {

@@ -45,7 +45,8 @@ namespace RenleVex {
         private void WriteTextFile(String msg) {
             String myDirectory = Directory.GetCurrentDirectory();
             KillExistingFile(myDirectory + "\\" + CS_FILE_NAME);
-            StreamWriter myTextFile = new StreamWriter(myDirectory + "\\" + CS_FILE_NAME, true, Encoding.ASCII);
+            // The first write of a run starts the file over, even where the old one couldn't be deleted.
+            StreamWriter myTextFile = new StreamWriter(myDirectory + "\\" + CS_FILE_NAME, hasWritten, Encoding.ASCII);
             if (!hasWritten)
                 myTextFile.WriteLine(DateTime.Now.ToString());
             myTextFile.WriteLine(msg);

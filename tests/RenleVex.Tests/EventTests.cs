@@ -60,10 +60,17 @@ namespace RenleVex.Tests
 		public void UnsavedChanges_AreAskedAboutOnNewAndClose()
 		{
 			TestDatabase.Make();
+			TestDatabase.Execute("CREATE TRIGGER Refused BEFORE INSERT ON Bdays BEGIN SELECT RAISE(FAIL, 'refused'); END");
 			frmEvents events = new frmEvents();
 			events.Show();
 			TextBox name = Ui.Find<TextBox>(events, "txtName");
 			name.Text = "Half done";
+			Ui.Find<ComboBox>(events, "cboEvents").SelectedItem = "Holidays";
+
+			// A save that the database refuses leaves the entry unsaved.
+			using (Ui.AnswerEach(DialogResult.OK, new System.Collections.Generic.List<string>()))
+				Ui.Menu(events, 0, 2);
+			Assert.Equal("Unable to save the data", Ui.Find<StatusBar>(events, "statBar1").Panels[0].Text);
 
 			System.Collections.Generic.List<string> said = Ui.Answer(DialogResult.Cancel);
 			Ui.Menu(events, 0, 0);
@@ -86,6 +93,38 @@ namespace RenleVex.Tests
 			Assert.Single(said);
 			Assert.True(events.IsDisposed);
 			Assert.Equal(0L, TestDatabase.Execute("SELECT COUNT(*) FROM Bdays"));
+		}
+
+		[Fact]
+		public void SaveNewAndEdited_UnderADayFirstCulture_KeepsDayAndMonth()
+		{
+			TestDatabase.Make();
+			int id = TestDatabase.AddEvent("Wim", "Events", DateTime.Today, 7, true);
+			System.Collections.Generic.List<string> said = new System.Collections.Generic.List<string>();
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				using (frmEvents events = new frmEvents())
+				using (Ui.AnswerEach(DialogResult.OK, said))
+				{
+					Ui.Find<TextBox>(events, "txtName").Text = "Ulla";
+					Ui.Find<ComboBox>(events, "cboEvents").SelectedItem = "Birthdays";
+					Ui.Find<DateTimePicker>(events, "dtpDate").Value = new DateTime(2026, 3, 5);
+					Ui.Menu(events, 0, 2);
+					events.SetData(id);
+					Ui.Find<DateTimePicker>(events, "dtpDate").Value = new DateTime(2026, 4, 6);
+					Ui.Menu(events, 0, 2);
+				}
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
+
+			Assert.Empty(said);
+			Assert.Equal("2026-03-05,2026-04-06",
+				TestDatabase.Execute("SELECT group_concat(Day) FROM (SELECT strftime('%Y-%m-%d', Bdays_Date) AS Day FROM Bdays ORDER BY Bdays_Name)"));
 		}
 
 		[Fact]

@@ -146,38 +146,61 @@ namespace RenleVex.Tests
 			using (frmMain main = new frmMain())
 			{
 				List<string> backupSaid = null;
+				List<string> lockedBackupSaid = new List<string>();
+				List<string> lockedRecoverSaid = null;
 				List<string> recoverSaid = null;
 				Ui.WhenOpen("frmSettings", delegate(Form settings)
 				{
 					backupSaid = Ui.Answer(DialogResult.OK);
 					Ui.Menu(settings, 0, 4);
+					// A copy that fails while the file is locked says so only, with the older backup there.
+					using (new FileStream(frmMain.CS_DATABASE, FileMode.Open, FileAccess.Read, FileShare.None))
+					using (Ui.AnswerEach(DialogResult.OK, lockedBackupSaid))
+						Ui.Menu(settings, 0, 4);
 					TestDatabase.Execute("UPDATE Bdays SET Bdays_Name = 'Changed'");
 
-					Ui.Answer(DialogResult.Yes, delegate
-					{
-						Ui.WhenOpen("DialogForm", delegate(Form dialog)
-						{
-							ComboBox fileName = Descendants(dialog).OfType<ComboBox>().First(b => b.DropDownStyle == ComboBoxStyle.DropDown);
-							Button open = Descendants(dialog).OfType<Button>().Single(b => b.Text == "Open");
-							// Opens the folder first: Mono's dialog refuses a file while the folder it
-							// shows is missing (an earlier test's, or a ~/Desktop that isn't there).
-							fileName.Text = folder;
-							open.PerformClick();
-							fileName.Text = Path.Combine(folder, frmMain.CS_DATABASE_BACKUP);
-							recoverSaid = Ui.Answer(DialogResult.OK);
-							open.PerformClick();
-						});
-					});
-					Ui.Menu(settings, 0, 6);
+					using (new FileStream(frmMain.CS_DATABASE_BACKUP, FileMode.Open, FileAccess.Read, FileShare.None))
+						lockedRecoverSaid = Recover(settings, folder);
+					recoverSaid = Recover(settings, folder);
 					Ui.Menu(settings, 0, 8);
 				});
 				Ui.Menu(main, 0, 4);
 
 				Assert.Equal(new[] { "RenleVex has backed up the database to: " + folder + "\\OrganizerBackup.mdb" }, backupSaid);
+				Assert.Equal(new[] { "RenleVex is unable to backup the database. " }, lockedBackupSaid);
+				Assert.Equal(new[] { "RenleVex is unable to recover the database" }, lockedRecoverSaid);
 				Assert.Equal(new[] { "RenleVex has recovered the database" }, recoverSaid);
 				Assert.Equal(new[] { "Olga" }, TestDatabase.GridNames(main));
 				Assert.Equal("Olga", ((cDateData)cHashTables.htDates.Values.Cast<object>().Single()).Bdays_Name);
 			}
+		}
+
+		/// <summary>
+		/// Chooses Recover in the settings window, answers Yes, picks the backup in the file
+		/// dialog, and returns the messages that follow.
+		/// </summary>
+		private static List<string> Recover(Form settings, string folder)
+		{
+			List<string> said = new List<string>();
+			Timer answers = null;
+			Ui.Answer(DialogResult.Yes, delegate
+			{
+				Ui.WhenOpen("DialogForm", delegate(Form dialog)
+				{
+					ComboBox fileName = Descendants(dialog).OfType<ComboBox>().First(b => b.DropDownStyle == ComboBoxStyle.DropDown);
+					Button open = Descendants(dialog).OfType<Button>().Single(b => b.Text == "Open");
+					// Opens the folder first: Mono's dialog refuses a file while the folder it
+					// shows is missing (an earlier test's, or a ~/Desktop that isn't there).
+					fileName.Text = folder;
+					open.PerformClick();
+					fileName.Text = Path.Combine(folder, frmMain.CS_DATABASE_BACKUP);
+					answers = Ui.AnswerEach(DialogResult.OK, said);
+					open.PerformClick();
+				});
+			});
+			Ui.Menu(settings, 0, 6);
+			answers.Dispose();
+			return said;
 		}
 
 		private static IEnumerable<Control> Descendants(Control parent)

@@ -53,9 +53,9 @@ namespace RenleVex.Tests
 		{
 			DateTime today = DateTime.Today;
 			DateTime yesterday = today.AddDays(-1);
-			DateTime feb29 = new DateTime(today.Year, 2, DateTime.IsLeapYear(today.Year) ? 29 : 28);
+			DateTime feb29 = new DateTime(2000, 2, 29).AddYears(today.Year - 2000);
 			if (feb29 < today)
-				feb29 = feb29.AddYears(1);
+				feb29 = new DateTime(2000, 2, 29).AddYears(today.Year + 1 - 2000);
 			cHashTables.htDates.Clear();
 			cHashTables.htDates.Add(1, new cDateData(1, 1, "Today", today.AddYears(-5), today, 7, 99, 0));
 			cHashTables.htDates.Add(2, new cDateData(2, 1, "Yesterday", yesterday.AddYears(-5), today, 7, 99, 0));

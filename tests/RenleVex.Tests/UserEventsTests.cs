@@ -51,6 +51,21 @@ namespace RenleVex.Tests
 					Ui.Answer(DialogResult.Yes);
 					Ui.Menu(userEvents, 0, 4);
 					Assert.Equal(new[] { "Fests" }, Names(users));
+					name.Text = "Games";
+					Ui.Menu(userEvents, 0, 2);
+					Assert.Equal(new[] { "Fests", "Games" }, Names(users));
+
+					name.Text = "Birthdays";
+					Ui.Answer(DialogResult.Yes);
+					Ui.Menu(userEvents, 0, 4);
+					Assert.Equal("Unable to delete data", Ui.Find<StatusBar>(userEvents, "statBar1").Panels[0].Text);
+
+					users.Items[0].Selected = true;
+					Ui.Find<Button>(userEvents, "btn1").PerformClick();
+					Ui.Menu(userEvents, 0, 6);
+					name.Text = "Hikes";
+					Ui.Menu(userEvents, 0, 2);
+					Assert.Equal(new[] { "Fests", "Games", "Hikes" }, Names(users));
 					Ui.Menu(userEvents, 0, 8);
 				});
 				Ui.Menu(settings, 0, 2);
@@ -58,7 +73,8 @@ namespace RenleVex.Tests
 
 			Assert.Equal(new[] { "Unable to delete Parties because you have 1 records associated with it." + Environment.NewLine
 				+ "To delete Parties you have to change the Event type for those records." }, refused);
-			Assert.Equal("Fests", TestDatabase.Execute("SELECT group_concat(Events_EventName) FROM Events WHERE Events_PSDefault = 0"));
+			Assert.Equal("Fests,Games,Hikes", TestDatabase.Execute("SELECT group_concat(Events_EventName) FROM (SELECT Events_EventName FROM Events WHERE Events_PSDefault = 0 ORDER BY Events_EventName)"));
+			Assert.Equal(5L, TestDatabase.Execute("SELECT COUNT(*) FROM Events WHERE Events_PSDefault = 1"));
 			Assert.Equal("Fests", TestDatabase.Execute("SELECT Events_EventName FROM Events JOIN Bdays ON Bdays.Events_Id = Events.Events_Id"));
 		}
 	}
