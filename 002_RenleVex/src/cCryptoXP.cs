@@ -30,7 +30,7 @@ namespace RenleVex {
 
         private void inCrypt(String newValue) {
             // The password is a setting of its own; without one nothing is encrypted.
-            String strPassword = new cLocalXP().GetRegistryInfo(frmMain.CS_APP_NAME, "CryptPassword");
+            String strPassword = new cPS().GetRegistrySettings("CryptPassword");
             FileStream fsEncrypt = null;
             FileStream fsIn = null;
             try {
