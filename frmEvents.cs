@@ -265,8 +265,8 @@ namespace RenleVex
 			this.chkReoccurring.Size = new System.Drawing.Size(108, 16);
 			this.chkReoccurring.TabIndex = 5;
 			this.chkReoccurring.Text = "Reoccurring";
-			this.chkReoccurring.CheckedChanged += new System.EventHandler(this.chk1_CheckedChanged);
-			this.chkReoccurring.Enter += new System.EventHandler(this.chk1_Enter);
+			this.chkReoccurring.CheckedChanged += new System.EventHandler(this.chkReoccurring_CheckedChanged);
+			this.chkReoccurring.Enter += new System.EventHandler(this.chkReoccurring_Enter);
 			// 
 			// dtpTime
 			// 
@@ -1058,7 +1058,7 @@ namespace RenleVex
 		{
 			blnDataChanged = true;
 		}
-		private void chk1_CheckedChanged(object sender, System.EventArgs e)
+		private void chkReoccurring_CheckedChanged(object sender, System.EventArgs e)
 		{
 			blnDataChanged = true;
 		}
@@ -1132,7 +1132,7 @@ namespace RenleVex
 			DisableEditMenu(true);
 		}
 
-		private void chk1_Enter(object sender, System.EventArgs e)
+		private void chkReoccurring_Enter(object sender, System.EventArgs e)
 		{
 			DisableEditMenu(false);
 		}

@@ -38,10 +38,10 @@ namespace RenleVex
 		private System.Windows.Forms.MonthCalendar monthCalendar1;
 		private System.Windows.Forms.ToolBar tlBar1;
 		private System.Windows.Forms.ImageList ils1;
-		private System.Windows.Forms.ToolBarButton tlbBtn1;
+		private System.Windows.Forms.ToolBarButton tlBarBtnSave;
 		private System.Windows.Forms.ToolBarButton tlbBarX;
 		private System.Windows.Forms.ToolBarButton tlbBar2;
-		private System.Windows.Forms.ToolBarButton tlbBar3;
+		private System.Windows.Forms.ToolBarButton tlBarBtnClose;
 		private System.Windows.Forms.CheckBox chkDummy;
 		private System.Windows.Forms.Button btnEvent;
 		private System.Windows.Forms.MainMenu mainMenu1;
@@ -115,10 +115,10 @@ namespace RenleVex
 			this.upDownAlertDays = new System.Windows.Forms.NumericUpDown();
 			this.chkEventsAtStart = new System.Windows.Forms.CheckBox();
 			this.tlBar1 = new System.Windows.Forms.ToolBar();
-			this.tlbBtn1 = new System.Windows.Forms.ToolBarButton();
+			this.tlBarBtnSave = new System.Windows.Forms.ToolBarButton();
 			this.tlbBarX = new System.Windows.Forms.ToolBarButton();
 			this.tlbBar2 = new System.Windows.Forms.ToolBarButton();
-			this.tlbBar3 = new System.Windows.Forms.ToolBarButton();
+			this.tlBarBtnClose = new System.Windows.Forms.ToolBarButton();
 			this.ils1 = new System.Windows.Forms.ImageList(this.components);
 			this.chkDummy = new System.Windows.Forms.CheckBox();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
@@ -263,10 +263,10 @@ namespace RenleVex
 			// tlBar1
 			// 
 			this.tlBar1.Buttons.AddRange(new System.Windows.Forms.ToolBarButton[] {
-																					  this.tlbBtn1,
+																					  this.tlBarBtnSave,
 																					  this.tlbBarX,
 																					  this.tlbBar2,
-																					  this.tlbBar3});
+																					  this.tlBarBtnClose});
 			this.tlBar1.ButtonSize = new System.Drawing.Size(32, 32);
 			this.tlBar1.DropDownArrows = true;
 			this.tlBar1.ImageList = this.ils1;
@@ -276,9 +276,9 @@ namespace RenleVex
 			this.tlBar1.TabIndex = 6;
 			this.tlBar1.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.tlBar1_ButtonClick);
 			// 
-			// tlbBtn1
+			// tlBarBtnSave
 			// 
-			this.tlbBtn1.ImageIndex = 0;
+			this.tlBarBtnSave.ImageIndex = 0;
 			// 
 			// tlbBarX
 			// 
@@ -289,10 +289,10 @@ namespace RenleVex
 			this.tlbBar2.ImageIndex = 1;
 			this.tlbBar2.Visible = false;
 			// 
-			// tlbBar3
+			// tlBarBtnClose
 			// 
-			this.tlbBar3.ImageIndex = 2;
-			this.tlbBar3.Visible = false;
+			this.tlBarBtnClose.ImageIndex = 2;
+			this.tlBarBtnClose.Visible = false;
 			// 
 			// ils1
 			// 

@@ -296,7 +296,7 @@ namespace RenleVex
 			// 
 			this.mnuNew.Index = 0;
 			this.mnuNew.Text = "&New";
-			this.mnuNew.Click += new System.EventHandler(this.menuItem2_Click);
+			this.mnuNew.Click += new System.EventHandler(this.mnuNew_Click);
 			// 
 			// menuItem3
 			// 
@@ -307,7 +307,7 @@ namespace RenleVex
 			// 
 			this.mnuSave.Index = 2;
 			this.mnuSave.Text = "&Save";
-			this.mnuSave.Click += new System.EventHandler(this.menuItem4_Click);
+			this.mnuSave.Click += new System.EventHandler(this.mnuSave_Click);
 			// 
 			// menuItem5
 			// 
@@ -318,7 +318,7 @@ namespace RenleVex
 			// 
 			this.mnuDelete.Index = 4;
 			this.mnuDelete.Text = "&Delete";
-			this.mnuDelete.Click += new System.EventHandler(this.menuItem6_Click);
+			this.mnuDelete.Click += new System.EventHandler(this.mnuDelete_Click);
 			// 
 			// menuItem7
 			// 
@@ -659,17 +659,17 @@ namespace RenleVex
 			DisplayUserEvent();
 		}
 
-		private void menuItem2_Click(object sender, System.EventArgs e)
+		private void mnuNew_Click(object sender, System.EventArgs e)
 		{
 			DataNew();
 		}
 
-		private void menuItem4_Click(object sender, System.EventArgs e)
+		private void mnuSave_Click(object sender, System.EventArgs e)
 		{
 			DataSave();
 		}
 
-		private void menuItem6_Click(object sender, System.EventArgs e)
+		private void mnuDelete_Click(object sender, System.EventArgs e)
 		{
 			DataDelete();
 		}
