@@ -53,7 +53,6 @@ namespace RenleVex {
                 //Open the new, empty file that will hold the encrypted text
                 fsEncrypt = new FileStream("NewText.cry", FileMode.Create);
 
-                String foo = "Got it";
                 //Declare an instance of the cryptoclass
                 RijndaelManaged RMCrypto = new RijndaelManaged();
                 //A new random IV for each file, written ahead of the encrypted text

@@ -103,7 +103,6 @@ namespace RenleVex
 			// MappingName must match the column name returned by the query.
 			boxTime.MappingName = "BDays_Time";
 			boxTime.Width = 75 ;
-			string timeFormat = boxTime.Format.ToString();
 			boxTime.ReadOnly = true;
 			boxTime.Alignment = HorizontalAlignment.Left;
 			try

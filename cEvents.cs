@@ -21,8 +21,7 @@ namespace RenleVex
       // Uses the stored Bdays_DaysTil, so results are only as current as the last save of that
       // column.
       string sql = "SELECT * FROM Bdays WHERE  Bdays_DaysTil <= Bdays_AlertDays" ;
-      DataSet ds = new DataSet ( sql );
-      ds = GetDataSet( sql ) ;
+      DataSet ds = GetDataSet( sql ) ;
 
 
       if ( ds.Tables[0].Rows.Count > 0 )

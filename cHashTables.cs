@@ -38,9 +38,8 @@ namespace RenleVex
     {
       int daysTil = 0;
       // A missing id gives null and the field access throws NullReferenceException.
-      Object o =  htDates[ bdayId ];
-      cDateData dObj = (cDateData) o ;
-      daysTil = Convert.ToInt32 ( dObj.Bdays_DaysTil );
+      cDateData dObj = (cDateData) htDates[ bdayId ];
+      daysTil = dObj.Bdays_DaysTil;
 
 
       string strSql; 
@@ -69,12 +68,11 @@ namespace RenleVex
         keyId = Convert.ToInt32( hashEnum.Key ) ;
         // Reading by key inside the enumeration is allowed; adding or removing entries during the
         // loop would make MoveNext throw.
-        Object o =  htDates[ keyId ];
-        cDateData dObj = (cDateData) o ;
+        cDateData dObj = (cDateData) htDates[ keyId ];
         // An entry on display is not saved, as in the refresher.
         if ( dObj.Bdays_IsDisplayed != 0 )
           continue;
-        daysTil = Convert.ToInt32 ( dObj.Bdays_DaysTil );
+        daysTil = dObj.Bdays_DaysTil;
 
 
         string strSql; 
@@ -100,8 +98,7 @@ namespace RenleVex
     //             be updated with the Days Til field
     internal void IsDisplayedSetting( int recordId, int isDisplayed)
     {
-      Object o =  htDates[ recordId ];
-      cDateData dObj = (cDateData) o ;
+      cDateData dObj = (cDateData) htDates[ recordId ];
       dObj.Bdays_IsDisplayed = isDisplayed;
       // use this to set the IsDisplaid Field;
     }
@@ -118,14 +115,12 @@ namespace RenleVex
     internal void RefreshDaysTil( int keyId )
     {
       int daysTil = 0;
-      Object o =  htDates[ keyId ];
-      cDateData dObj = (cDateData) o ;
-      int day = Convert.ToInt32 ( dObj.Bdays_Date.Day );
-      int month = Convert.ToInt32 ( dObj.Bdays_Date.Month );
-      int year = Convert.ToInt32 ( System.DateTime.Now.Year );
-      int todaysDay = Convert.ToInt32 ( System.DateTime.Now.Day );
-      int todaysMonth = Convert.ToInt32 ( System.DateTime.Now.Month );
-      int todaysYear = Convert.ToInt32 ( System.DateTime.Now.Year );
+      cDateData dObj = (cDateData) htDates[ keyId ];
+      int day = dObj.Bdays_Date.Day;
+      int month = dObj.Bdays_Date.Month;
+      int todaysDay = System.DateTime.Now.Day;
+      int todaysMonth = System.DateTime.Now.Month;
+      int todaysYear = System.DateTime.Now.Year;
       // A 29 February date becomes 28 February in non-leap years so the DateTime can be built.
       if ( month == 2 && day == 29 && !DateTime.IsLeapYear( todaysYear ) )
         day = 28;
@@ -148,9 +143,7 @@ namespace RenleVex
     internal bool IsEventDisplayed( int recordId )
     {
       int isDisplayed = 0;
-      string today = System.DateTime.Now.ToShortDateString();
-      Object o =  htDates[ recordId ];
-      cDateData dObj = (cDateData) o ;
+      cDateData dObj = (cDateData) htDates[ recordId ];
       isDisplayed = dObj.Bdays_IsDisplayed;
       if ( isDisplayed == 0 )
         return false;
@@ -174,14 +167,12 @@ namespace RenleVex
       while ( hashEnum.MoveNext() )
       {
         keyId = Convert.ToInt32( hashEnum.Key ) ;
-        Object o =  htDates[ keyId ];
-        cDateData dObj = (cDateData) o ;
-        int day = Convert.ToInt32 ( dObj.Bdays_Date.Day );
-        int month = Convert.ToInt32 ( dObj.Bdays_Date.Month );
-        int year = Convert.ToInt32 ( System.DateTime.Now.Year );
-        int todaysDay = Convert.ToInt32 ( System.DateTime.Now.Day );
-        int todaysMonth = Convert.ToInt32 ( System.DateTime.Now.Month );
-        int todaysYear = Convert.ToInt32 ( System.DateTime.Now.Year );
+        cDateData dObj = (cDateData) htDates[ keyId ];
+        int day = dObj.Bdays_Date.Day;
+        int month = dObj.Bdays_Date.Month;
+        int todaysDay = System.DateTime.Now.Day;
+        int todaysMonth = System.DateTime.Now.Month;
+        int todaysYear = System.DateTime.Now.Year;
         if ( month == 2 && day == 29 && !DateTime.IsLeapYear( todaysYear ) )
           day = 28;
         DateTime today = new DateTime ( todaysYear, todaysMonth, todaysDay );
@@ -226,9 +217,8 @@ namespace RenleVex
         "FROM Bdays" + 
         "  WHERE Bdays_Id = " + bdayId;
 
-      DataSet ds = new DataSet();
       cOleDbDataAccess obj = new cOleDbDataAccess();
-      ds = obj.GetDataSet( sql );
+      DataSet ds = obj.GetDataSet( sql );
       try
       {
         foreach ( DataRow row in ds.Tables[0].Rows )
@@ -251,7 +241,7 @@ namespace RenleVex
       }
       catch (Exception e)
       {
-        MessageBox.Show( e.Message.ToString() );
+        MessageBox.Show( e.Message );
       }
     }
     
@@ -280,9 +270,8 @@ namespace RenleVex
                    " Bdays_Time, Bdays_AlertDays, " +
                    "Bdays_DaysTil " +
                    "FROM Bdays" ;
-      DataSet ds = new DataSet();
       cOleDbDataAccess obj = new cOleDbDataAccess();
-      ds = obj.GetDataSet( sql );
+      DataSet ds = obj.GetDataSet( sql );
     
       try
       {
@@ -306,7 +295,7 @@ namespace RenleVex
       }
       catch (Exception e)
       {
-        MessageBox.Show( e.Message.ToString() );
+        MessageBox.Show( e.Message );
       }
     }
     //------------------------------------------------
@@ -319,7 +308,6 @@ namespace RenleVex
     {
     
       TvwX.Nodes.Clear();
-      DataSet ds = new DataSet();
       TreeNode myNode, childNode1, childNode2;
 
       int keyId = 0;
@@ -327,7 +315,7 @@ namespace RenleVex
                     "FROM EVENTS " + 
                     " ORDER BY Events_EventName " ;
       cOleDbDataAccess dHelp = new cOleDbDataAccess();
-      ds = dHelp.GetDataSet( sql );
+      DataSet ds = dHelp.GetDataSet( sql );
       // For every event type the whole cache is scanned, so cost grows as event types times dates.
       foreach (  DataRow row in ds.Tables[0].Rows )
       {
@@ -338,14 +326,12 @@ namespace RenleVex
           while ( hashEnum.MoveNext() )
           {
             keyId = Convert.ToInt32( hashEnum.Key ) ;
-            Object o =  htDates[ keyId ];
-            cDateData dObj = (cDateData) o ;
+            cDateData dObj = (cDateData) htDates[ keyId ];
             // Compared as strings, so the id types need not match.
             if ( dObj.Events_Id.ToString() == row["Events_Id"].ToString() )
             {
               myNode = tempNode.Nodes.Add(dObj.Bdays_Name);
-              string temNode = Convert.ToString ( dObj.Bdays_Date.ToShortDateString());
-              childNode1 = myNode.Nodes.Add( temNode  );
+              childNode1 = myNode.Nodes.Add( dObj.Bdays_Date.ToShortDateString() );
               childNode2 = myNode.Nodes.Add("Days til: "+ dObj.Bdays_DaysTil  );
             }
         }

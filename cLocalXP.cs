@@ -22,7 +22,7 @@ namespace RenleVex {
 
 
             } catch (Exception ee) {
-                Console.WriteLine(ee.Message.ToString());
+                Console.WriteLine(ee.Message);
             }
         }
         //===============================
@@ -42,7 +42,7 @@ namespace RenleVex {
 
 
             } catch (Exception ee) {
-                Console.WriteLine(ee.Message.ToString());
+                Console.WriteLine(ee.Message);
             }
             return regKeyValue;
         }

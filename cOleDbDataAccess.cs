@@ -141,7 +141,7 @@ namespace RenleVex
         blnSqlOk = true;
       }catch (Exception e)
       {
-        MessageBox.Show( "Error: "+e.Message.ToString() );
+        MessageBox.Show( "Error: "+e.Message );
         blnSqlOk = false;
       }
       conn.Close();
@@ -207,7 +207,7 @@ namespace RenleVex
         odread.Close();
       }catch ( Exception e )
       {
-        Console.WriteLine("Error: " + e.Message.ToString() );
+        Console.WriteLine("Error: " + e.Message );
         DataId = -1;
       }
       conn.Close();
@@ -253,7 +253,7 @@ namespace RenleVex
       }
       catch( Exception e )
       {
-        Console.WriteLine("Error: " + e.Message.ToString() );
+        Console.WriteLine("Error: " + e.Message );
         recordCount = -1;
       }
       conn.Close();
@@ -275,7 +275,7 @@ namespace RenleVex
       }
       catch ( Exception e )
       {
-        mError = e.Message.ToString();
+        mError = e.Message;
         // On failure a single space is returned instead of null, and the message is kept for
         // prpError; callers must not treat the result as a real value without checking.
         item = " ";

@@ -127,7 +127,7 @@ namespace RenleVex
             catch (Exception e)
             {
                 //Console.WriteLine to console
-                System.Console.WriteLine(e.Message.ToString());
+                System.Console.WriteLine(e.Message);
             }
 
             // strText starts as "" and is only given lines, so it is never null here.

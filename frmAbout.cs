@@ -26,7 +26,7 @@ namespace RenleVex
 		{
 			lblAbout.Text = frmMain.CS_APP_NAME;
 			lblCopyrightDate.Text = "Copyright 2003 ZenneNia";
-			lblVersion.Text = "Version: " + Application.ProductVersion.ToString();
+			lblVersion.Text = "Version: " + Application.ProductVersion;
 		}
 
 		protected override void Dispose( bool disposing )

@@ -83,7 +83,7 @@ namespace RenleVex
 
 				int EventId = Convert.ToInt32(mRow["Events_Id"]);
 				string eventName = frmEvents.GetEventName(EventId);				
-				txtEvent.Text = eventName.ToString();
+				txtEvent.Text = eventName;
 				this.Text = SetEventName(eventName) + " - " + frmMain.CS_APP_NAME;
 				
 				// Marks the record as shown; the Closing handler sets it back to 0.
@@ -91,7 +91,7 @@ namespace RenleVex
 			}
 			catch(Exception exc)
 			{
-				Console.WriteLine(exc.Message.ToString());
+				Console.WriteLine(exc.Message);
 			}
 		}
 

@@ -963,8 +963,7 @@ namespace RenleVex
 			string strSelect = "SELECT * FROM Bdays WHERE Bdays_Id = " + bdaysId;
 
 			cOleDbDataAccess clsDB = new cOleDbDataAccess();
-			DataSet dts = new DataSet();
-			dts = clsDB.GetDataSet(strSelect);
+			DataSet dts = clsDB.GetDataSet(strSelect);
 
 			try
 			{
@@ -990,7 +989,7 @@ namespace RenleVex
 			}
 			catch(Exception ee)
 			{
-				MessageBox.Show(ee.Message.ToString());
+				MessageBox.Show(ee.Message);
 			}
 			statBarPanel1.Text = CS_EDIT;
 			// Cleared after loading for the same reason as in InitForm. Filling the controls marks
@@ -1011,7 +1010,7 @@ namespace RenleVex
 			}
 			catch(Exception ee)
 			{
-				MessageBox.Show(ee.Message.ToString());
+				MessageBox.Show(ee.Message);
 				return "";
 			}
 		}
@@ -1155,12 +1154,12 @@ namespace RenleVex
 		{
 			cPrintEvent clsPrint = new cPrintEvent();	
 			clsPrint.Title = "ZenneNia "+ frmMain.CS_APP_NAME;
-			clsPrint.mEvent = this.cboEvents.Text.ToString();
+			clsPrint.mEvent = this.cboEvents.Text;
 			clsPrint.mDate = this.dtpDate.Text ;
-			clsPrint.mName=this.txtName.Text.ToString();
-			clsPrint.mTime = this.dtpTime.Text.ToString() ;
-			clsPrint.mNotes = this.txtNotes.Text.ToString() ;
-			clsPrint.mStatement = this.txtNotes.Text.ToString();
+			clsPrint.mName=this.txtName.Text;
+			clsPrint.mTime = this.dtpTime.Text ;
+			clsPrint.mNotes = this.txtNotes.Text ;
+			clsPrint.mStatement = this.txtNotes.Text;
 
 			printDialog1.Document = clsPrint;
 			// The preview opens only when the print dialog returns OK.
@@ -1181,12 +1180,12 @@ namespace RenleVex
 		{
 			cPrintEvent clsPrint = new cPrintEvent();	
 			clsPrint.Title = "ZenneNia "+ frmMain.CS_APP_NAME;
-			clsPrint.mEvent = this.cboEvents.Text.ToString();
+			clsPrint.mEvent = this.cboEvents.Text;
 			clsPrint.mDate = this.dtpDate.Text ;
-			clsPrint.mName=this.txtName.Text.ToString();
-			clsPrint.mTime = this.dtpTime.Text.ToString() ;
-			clsPrint.mNotes = this.txtNotes.Text.ToString() ;
-			clsPrint.mStatement = this.txtNotes.Text.ToString();
+			clsPrint.mName=this.txtName.Text;
+			clsPrint.mTime = this.dtpTime.Text ;
+			clsPrint.mNotes = this.txtNotes.Text ;
+			clsPrint.mStatement = this.txtNotes.Text;
 
 			printDialog1.Document = clsPrint;
 			oPageSettings = clsPrint.PrinterSettings.DefaultPageSettings ;
@@ -1200,7 +1199,7 @@ namespace RenleVex
 			catch (Exception ee)
 			{
 				cMessages clsMessages = new cMessages();
-				clsMessages.InformationError(ee.Message.ToString());
+				clsMessages.InformationError(ee.Message);
 			}
 		}
 		private void mnuCopy_Click(object sender, System.EventArgs e)

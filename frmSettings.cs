@@ -556,7 +556,7 @@ namespace RenleVex
 			}
 			catch(Exception ex) //just can't find data in registry
 			{
-				 Console.WriteLine(ex.Message.ToString() );
+				 Console.WriteLine(ex.Message );
 			}
 							
 		}
