@@ -99,7 +99,7 @@ namespace RenleVex
 		{
 			InitializeComponent();
 			// The help file is looked up in the current working directory.
-			helpProvider1.HelpNamespace = System.IO.Directory.GetCurrentDirectory() +  "\\" + "PSDates.chm" ;
+			helpProvider1.HelpNamespace = System.IO.Directory.GetCurrentDirectory() +  "\\" + frmMain.CS_HELP_FILES ;
 			InitForm();
 		}
 		private void InitForm()

@@ -702,7 +702,7 @@ namespace RenleVex
 
 
 			// The dialog lists only files with exactly this name.
-			this.openFileDialog1.Filter = "(OrganizerBackup.mdb)|OrganizerBackup.mdb";
+			this.openFileDialog1.Filter = "(" + frmMain.CS_DATABASE_BACKUP + ")|" + frmMain.CS_DATABASE_BACKUP;
 			if(this.openFileDialog1.ShowDialog() != DialogResult.OK) return;
 			
 			string myFileToCopy = this.openFileDialog1.FileName;
