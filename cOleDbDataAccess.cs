@@ -149,14 +149,14 @@ namespace RenleVex
     #region Others
     internal DataSet GetDataSet(string sql)
     {
-      OleDbDataAdapter MyCommand = new OleDbDataAdapter(sql, connOLEDB);
+      OleDbDataAdapter dataAdap = new OleDbDataAdapter(sql, connOLEDB);
       DataSet exitSet = new DataSet();
       try
       {		           
         // The table is always named by the literal "sql", not the query text; callers index
         // Tables[0]. On error an empty DataSet with no tables is returned, so Tables[0] would then
         // throw in the caller.
-        MyCommand.Fill(exitSet, "sql");
+        dataAdap.Fill(exitSet, "sql");
       }
       catch (Exception e)
       {
@@ -164,7 +164,7 @@ namespace RenleVex
       }
       finally
       {
-        MyCommand.Dispose();
+        dataAdap.Dispose();
       }	
       return exitSet;
     }
@@ -175,11 +175,11 @@ namespace RenleVex
     {
       // The table gets styleName so a DataGridTableStyle with the same MappingName can match it.
       OleDbConnection conn = new OleDbConnection( connOLEDB );
-      OleDbDataAdapter MyCommand = new OleDbDataAdapter(sql, conn);
+      OleDbDataAdapter dataAdap = new OleDbDataAdapter(sql, conn);
       DataSet exitSet = new DataSet();
       try
       {
-        MyCommand.Fill (exitSet, styleName);
+        dataAdap.Fill (exitSet, styleName);
       }
       catch ( Exception e)
       {

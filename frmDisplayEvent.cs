@@ -84,7 +84,7 @@ namespace RenleVex
 				int EventId = Convert.ToInt32(mRow["Events_Id"]);
 				string eventName = frmEvents.GetEventName(EventId);				
 				txtEvent.Text = eventName;
-				this.Text = SetEventName(eventName) + " - " + frmMain.CS_APP_NAME;
+				this.Text = GetSingularEventName(eventName) + " - " + frmMain.CS_APP_NAME;
 				
 				// Marks the record as shown; the Closing handler sets it back to 0.
 				SetHashTableDisplay(1);				
@@ -95,7 +95,7 @@ namespace RenleVex
 			}
 		}
 
-		private string SetEventName(string eventName)
+		private string GetSingularEventName(string eventName)
 		{
 			// Plural category names become singular for the window title, ignoring case; other
 			// names pass through unchanged.
