@@ -5,10 +5,6 @@ using System.Text;
 
 namespace RenleVex {
     public class cCryptoXP {
-        #region Constructor
-
-        #endregion
-
         #region Private Member Variables
 
         private int cryptKey = 116;

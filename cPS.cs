@@ -1,4 +1,3 @@
-using RenleVex;
 using System;
 using System.Windows.Forms;
 
