@@ -4,14 +4,12 @@ namespace RenleVex
 {
 	/// <summary>
 	/// Holds the data of one date entry.
+	/// One record of the Bdays table, kept in cHashTables.htDates and keyed by Bday_Id.
 	/// </summary>
 	public class cDateData
 	{
 		//this holds all the bdays and dates
 		internal int Bday_Id;
-		/// <summary>
-		/// One record of the Bdays table, kept in cHashTables.htDates and keyed by Bday_Id.
-		/// </summary>
 		internal int Events_Id;
 		internal string Bdays_Name;
 		internal System.DateTime  Bdays_Date;

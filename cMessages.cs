@@ -5,12 +5,10 @@ namespace RenleVex
 {
 	/// <summary>
 	/// Class to create message for user
+	/// Builds and shows the program's message boxes; Yes/No results are returned to the caller.
 	/// </summary>
 	public class cMessages
 	{
-    /// <summary>
-    /// Builds and shows the program's message boxes; Yes/No results are returned to the caller.
-    /// </summary>
     public const string CS_CLOSE_APP = "Do you want to quit ";
 		/// <summary>
 		/// Copied when constructed, so each instance keeps the frmMain value it saw then.
