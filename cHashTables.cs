@@ -61,26 +61,16 @@ namespace RenleVex
       // Enumerate over the entire Hashtable and save it;
 
       int keyId = 0;
-      int daysTil = 0;
       IDictionaryEnumerator hashEnum = htDates.GetEnumerator();
       while ( hashEnum.MoveNext() )
       {
         keyId = Convert.ToInt32( hashEnum.Key ) ;
         // Reading by key inside the enumeration is allowed; adding or removing entries during the
         // loop would make MoveNext throw.
-        cDateData dObj = (cDateData) htDates[ keyId ];
         // An entry on display is not saved, as in the refresher.
-        if ( dObj.Bdays_IsDisplayed != 0 )
+        if ( IsEventDisplayed( keyId ) )
           continue;
-        daysTil = dObj.Bdays_DaysTil;
-
-
-        string strSql; 
-        strSql = "UPDATE Bdays SET  Bdays_DaysTil = " + daysTil + 
-                  " WHERE Bdays_Id = " + keyId ;
-
-        cOleDbDataAccess dHelper = new cOleDbDataAccess();
-        dHelper.prpExecuteSQL = strSql;
+        SaveDaysTil( keyId );
       }
     }
     //------------------------------------------------
@@ -161,27 +151,12 @@ namespace RenleVex
     internal void RefreshDaysTil()
     {
       int keyId = 0;
-      int daysTil = 0;
-      // Same calculation as RefreshDaysTil(int) for every entry; the two must change together.
+      // RefreshDaysTil(int) for every entry.
       IDictionaryEnumerator hashEnum = htDates.GetEnumerator();
       while ( hashEnum.MoveNext() )
       {
         keyId = Convert.ToInt32( hashEnum.Key ) ;
-        cDateData dObj = (cDateData) htDates[ keyId ];
-        int day = dObj.Bdays_Date.Day;
-        int month = dObj.Bdays_Date.Month;
-        int todaysDay = System.DateTime.Now.Day;
-        int todaysMonth = System.DateTime.Now.Month;
-        int todaysYear = System.DateTime.Now.Year;
-        if ( month == 2 && day == 29 && !DateTime.IsLeapYear( todaysYear ) )
-          day = 28;
-        DateTime today = new DateTime ( todaysYear, todaysMonth, todaysDay );
-        DateTime ValueDate = new DateTime ( todaysYear, month, day);
-        if ( today > ValueDate ) 
-          ValueDate = dObj.Bdays_Date.Date.AddYears( todaysYear + 1 - dObj.Bdays_Date.Year );
-        TimeSpan numDays = ValueDate.Subtract(today);
-        daysTil = Convert.ToInt32 ( numDays.TotalDays );
-        dObj.Bdays_DaysTil = daysTil;
+        RefreshDaysTil( keyId );
       }
     }
     //------------------------------------------------
