@@ -500,10 +500,7 @@ namespace RenleVex
 					DataDelete();
 					break;
 				case 4:
-					FillUserEvents();
-					txtUserEvent.Text = CS_EMPTY;
-					mUserEventId = -1 ;
-					blnDataChanged = false ;
+					DataRefresh();
 					break;
 				case 7:
 					CloseForm();
@@ -675,6 +672,11 @@ namespace RenleVex
 		}
 
 		private void mnuRefresh_Click(object sender, System.EventArgs e)
+		{
+			DataRefresh();
+		}
+
+		private void DataRefresh()
 		{
 			FillUserEvents();
 			txtUserEvent.Text = CS_EMPTY;
